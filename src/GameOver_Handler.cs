@@ -143,7 +143,7 @@ public class GameOver_Handler : MonoBehaviour {
 			
 			// Uses build index, so level scenes must be in build order; the last index reloads the
 			// current scene.
-			if((currentLevel+1) < Game_Static_Handler.maxLevelCount) {
+			if((currentLevel+1) < Application.levelCount) {
 				Application.LoadLevel(currentLevel+1);
 			}
 			else {

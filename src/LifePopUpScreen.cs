@@ -11,11 +11,13 @@ public class LifePopUpScreen : MonoBehaviour {
     private int rewardPoint;
 
     void OnEnable() {
-
+        VTAdManager.didCompleteRewardedVideoEvent += didCompleteRewardedVideoEvent;
+        VTAdManager.didFinishRewardedVideoEvent += didFinishRewardedVideoEvent;
     }
 
     void OnDisable(){
-
+        VTAdManager.didCompleteRewardedVideoEvent -= didCompleteRewardedVideoEvent;
+        VTAdManager.didFinishRewardedVideoEvent -= didFinishRewardedVideoEvent;
     }
 
     void CheckForVideoAd()
@@ -25,6 +27,7 @@ public class LifePopUpScreen : MonoBehaviour {
 
     public void ShowRewardVideoAd()
     {
+        VTAdManager.ShowRewardedVideoAd();
         VideoAdObj.SetActive(false);
     }
 	// Use this for initialization

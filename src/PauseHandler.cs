@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Referenced by TutorialManager, which calls nothing on it.
+/// </summary>
+public class PauseHandler : MonoBehaviour {
+}
