@@ -1,5 +1,6 @@
 // The program: plays Unity's part for the game's scripts. It registers the build list, loads the
-// first scene (or the one named as the argument), then runs the typed commands, one a line.
+// first scene (or the one named as the argument) and plays its first frame, then runs the typed
+// commands, one a line.
 using System;
 using UnityEngine;
 
@@ -9,6 +10,7 @@ public static class Program
 	{
 		Scenes.Register();
 		Engine.LoadNow(args.Length > 0 ? args[0] : 0);
+		Engine.Frame();
 		string line;
 		while ((line = Console.ReadLine()) != null)
 			Commands.Run(line);
@@ -64,10 +66,11 @@ public static class Commands
 		}
 	}
 
-	// The scene's name, then each active object's label text and sprite name.
+	// The scene's name, then each active object's label text and sprite name, and where the bodies
+	// (the bird) are.
 	static void Show()
 	{
-		Console.WriteLine("[" + Application.loadedLevelName + "]");
+		Console.WriteLine("[" + Application.loadedLevelName + "]" + (Time.timeScale != 1 ? " time scale " + Time.timeScale : ""));
 		foreach (GameObject g in Engine.Objects)
 		{
 			if (!g.activeInHierarchy)
@@ -78,6 +81,8 @@ public static class Commands
 				Console.WriteLine(Scenes.PathOf(g) + ": \"" + label.text + "\"");
 			if (sprite != null)
 				Console.WriteLine(Scenes.PathOf(g) + ": [" + sprite.spriteName + "]");
+			if (g.GetComponent<Rigidbody2D>() is Rigidbody2D body)
+				Console.WriteLine(Scenes.PathOf(g) + ": at " + g.transform.position + ", scale " + g.transform.localScale + ", velocity " + body.velocity);
 		}
 	}
 }

@@ -246,7 +246,7 @@ public static class Scenes
 		Add<Collider2D>("Bird");
 		Add<TweenScale>("Bird", t => t.enabled = false);
 		Add<Bird>("Bird", b => { b._leafParticle = leaves; b.BirdSheet = Sheet(); });
-		Obj("Bird/black");
+		Sprite("Bird/black");
 		Add<SpriteRenderer>("Bird/Shield", r => r.enabled = false);
 		Add<TweenScale>("Bird/Shield", t => t.enabled = false);
 		Obj("WayPointParent").tag = "WayPointParent";
@@ -264,6 +264,7 @@ public static class Scenes
 			e.TC = Add<TweenColor>("Main Camera/EnemyPointer", t => t.enabled = false);
 		});
 		Add<SpriteRenderer>("Main Camera/EnemyPointer");
+		Sprite("Main Camera/EnemyPointer");
 		Add<ParticleSystem>("Enemy/SleepParticle");
 		Add<TweenRotation>("Enemy/Wing", t => t.enabled = false);
 

@@ -14,7 +14,6 @@ public class Cage : MonoBehaviour {
 	// The enemy wakes 2 s after the level starts and chases from 3.5 s.
 	public float moveDelay = 2f;
 	public float destroyDelay = 3.5f;
-	public float moveSpeed = 1f;
 	private bool isMoving;
 
 	void OnEnable () {
@@ -32,7 +31,7 @@ public class Cage : MonoBehaviour {
 
 	void Update () {
 		if(isMoving)
-			transform.Translate(Vector3.right * Time.deltaTime * moveSpeed);
+			transform.Translate(Vector3.right * Time.deltaTime);
 	}
 
 	void MoveCage () {

@@ -6,7 +6,6 @@ using UnityEngine;
 public class NumberFlotter : MonoBehaviour {
 
 	public GameObject One,Five;
-	public float showTime = 0.5f;
 	static NumberFlotter instance;
 
 	void Start () {
@@ -26,7 +25,7 @@ public class NumberFlotter : MonoBehaviour {
 	void Show (GameObject _number, Vector3 _pos) {
 		_number.transform.position = _pos;
 		_number.SetActive(true);
-		Invoke("HideNumbers" , showTime);
+		Invoke("HideNumbers" , 0.5f);
 	}
 
 	void HideNumbers () {

@@ -20,8 +20,6 @@ namespace UnityEngine
 		{
 			if (o is GameObject g)
 				g.DestroyTree();
-			else if (o is Component c)
-				c.gameObject.Remove(c);
 		}
 	}
 
@@ -80,17 +78,13 @@ namespace UnityEngine
 			foreach (GameObject g in Tree().ToList())
 			{
 				foreach (Component c in g.components.ToList())
-					g.Remove(c);
+				{
+					c.destroyed = true;
+					Engine.Refresh(c);
+				}
 				g.destroyed = true;
 				Engine.objects.Remove(g);
 			}
-		}
-
-		internal void Remove(Component c)
-		{
-			c.destroyed = true;
-			Engine.Refresh(c);
-			components.Remove(c);
 		}
 	}
 
