@@ -31,9 +31,9 @@ public class GameOver_Handler : MonoBehaviour {
 			
 			int maxUnlockedLevel = PlayerPrefs.GetInt("maxUnlockedLevel",1);
 			
-			// Unlocks the next level at most up to maxLevelCount (25); replaying an older level
-			// still raises the unlock by one.
-			if(maxUnlockedLevel < Game_Static_Handler.maxLevelCount) {
+			// Unlocks the next level at most up to maxLevelCount (25), and only when the level won
+			// ("Level_07", or the tutorial "Level_01_1") is the highest unlocked one.
+			if(maxUnlockedLevel < Game_Static_Handler.maxLevelCount && int.Parse(Application.loadedLevelName.Split('_')[1]) == maxUnlockedLevel) {
 				
 				PlayerPrefs.SetInt("maxUnlockedLevel" , PlayerPrefs.GetInt("maxUnlockedLevel",1) + 1);
 				
@@ -162,11 +162,11 @@ public class GameOver_Handler : MonoBehaviour {
 	private IEnumerator PostScreenshot() {
 		// ReadPixels needs to wait for the end of the frame so the frame is completely rendered.
 		yield return new WaitForEndOfFrame();
+		// Each share allocates a new full-screen texture and frees the previous one.
+		Destroy(tex);
 		tex = null;
 		int width = Screen.width;
 		int height = Screen.height;
-		// Each share allocates a new full-screen texture and drops the reference to the previous
-		// one.
 		tex = new Texture2D(width, height, TextureFormat.RGB24, false);
 		
 		

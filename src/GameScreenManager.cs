@@ -98,6 +98,8 @@ public class GameScreenManager : MonoBehaviour {
 	IEnumerator PostScreenshot() {
 		// ReadPixels must wait for the end of the frame, when the frame has finished rendering.
 		yield return new WaitForEndOfFrame();
+		// The previous share's texture is freed before a new one is made.
+		Destroy(tex);
 		tex = null;
 		int width = Screen.width;
 		int height = Screen.height;

@@ -37,8 +37,9 @@ public class Game_Static_Handler:MonoBehaviour
 		maxLevelCount = 25;
 		SpeedFactor = 1;
 		
-		// Defaults apply only when the key was never saved: 10 coins, 1 of each power, 10 lives.
-		Coins = PlayerPrefs.GetInt ("GameCoins",10);
+		// Defaults apply only when the key was never saved: 0 coins, as the HUD and menu count
+		// them, 1 of each power, 10 lives.
+		Coins = PlayerPrefs.GetInt ("GameCoins",0);
 		
 		smallpowerCount = PlayerPrefs.GetInt ("Game_smallPower_Count",1);
 		slowMotionCount = PlayerPrefs.GetInt ("Game_slowMotionPower_Count",1);

@@ -198,6 +198,9 @@ public class IntroAndLevelTests : Play
 		Run("tap", "touch LEVEL_END", "frames 120");
 		Assert.True(Active("GameOver/Win"));
 		Assert.Equal(2, PlayerPrefs.GetInt("maxUnlockedLevel"));
+		Start("Level_01");
+		Run("tap", "touch LEVEL_END", "frames 120");
+		Assert.Equal(2, PlayerPrefs.GetInt("maxUnlockedLevel"));
 	}
 
 	[Fact]
