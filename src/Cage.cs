@@ -11,7 +11,7 @@ public class Cage : MonoBehaviour {
 	public static event CageMove _cageMovement;
 	public static event CageDestroy _cageDestroy;
 
-	// The enemy wakes 2 s after the level starts and chases from 3.5 s.
+	// The cage moves as the enemy wakes, 2 s after the level starts, and breaks at 3.5 s.
 	public float moveDelay = 2f;
 	public float destroyDelay = 3.5f;
 	private bool isMoving;

@@ -1,6 +1,6 @@
 // Stand-in for the NGUI interface kit: labels, sprites, buttons and textures keep what the game sets
 // on them; a click on a UIButtonMessage's object sends its function to its target (its own object
-// when none); tweens share one base whose tweenFactor runs from 0 to 1 over a duration while enabled.
+// when none); tweens share one base whose tweenFactor runs from 0 to 1 over a second while enabled.
 using System;
 using UnityEngine;
 
@@ -34,12 +34,11 @@ public class UIButtonMessage : MonoBehaviour
 
 public class UITweener : MonoBehaviour
 {
-	public float duration = 1f;
 	public float tweenFactor;
 
 	void Update()
 	{
-		tweenFactor = Math.Min(1f, tweenFactor + Time.deltaTime / duration);
+		tweenFactor = Math.Min(1f, tweenFactor + Time.deltaTime);
 		Sample(tweenFactor);
 	}
 
