@@ -36,8 +36,8 @@ public class Bird : MonoBehaviour {
 		
 	void Awake () {
 		WaypointParent = GameObject.FindGameObjectWithTag("WayPointParent").transform;
-		Enemy = GameObject.Find("Enemy").gameObject;
-		HUD = GameObject.Find("HUD").gameObject;
+		Enemy = GameObject.Find("Enemy");
+		HUD = GameObject.Find("HUD");
 	}
 	
 	// Use this for initialization
@@ -64,7 +64,7 @@ public class Bird : MonoBehaviour {
 		if(Input.GetMouseButtonDown(0))
 		{	
 			if(Application.loadedLevelName == "Level_01_1")
-				GameObject.Find("TutorialManager").gameObject.GetComponent<TutorialManager>().StopStartHand();
+				GameObject.Find("TutorialManager").GetComponent<TutorialManager>().StopStartHand();
 			
 			Game_Static_Handler.CanPlay = true;
 			
@@ -97,7 +97,7 @@ public class Bird : MonoBehaviour {
 			if(Everyplay.IsReadyForRecording())
 				Everyplay.StartRecording();
 			
-			Everyplay.SetMetadata("Level" , Application.loadedLevelName.ToString() );
+			Everyplay.SetMetadata("Level" , Application.loadedLevelName);
 		}
 	}
 	
@@ -266,7 +266,7 @@ public class Bird : MonoBehaviour {
 						col.enabled = false;
 						// The collider is turned off first so the coin flying to the HUD cannot be
 						// collected twice.
-						_coinTween.to = (GameObject.Find("CoinMoveFinalePos")).transform;		
+						_coinTween.to = GameObject.Find("CoinMoveFinalePos").transform;		
 						HUD_Manager.UpdateCoinLabel();
 						break;
 				
@@ -277,7 +277,7 @@ public class Bird : MonoBehaviour {
 						TweenTransform _coinTweenBig = col.gameObject.GetComponent<TweenTransform>();
 						_coinTweenBig.enabled = true;
 						col.enabled = false;
-						_coinTweenBig.to = (GameObject.Find("CoinMoveFinalePos")).transform;			
+						_coinTweenBig.to = GameObject.Find("CoinMoveFinalePos").transform;			
 						HUD_Manager.Update_BigCoinLabel();
 						break;
 			

@@ -13,7 +13,7 @@ public class CameraLerp : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// DieDistance scales with screen width in world units, e.g. 16:9 gives 1.78 * 5.5 = 9.8.
-		float aspectRatio = (float)Screen.width / (float)Screen.height;
+		float aspectRatio = (float)Screen.width / Screen.height;
 		DieDistance = aspectRatio * 5.5f;
 		Diff = 0.36f;
 		counter = 0;

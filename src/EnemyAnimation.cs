@@ -36,13 +36,11 @@ public class EnemyAnimation : MonoBehaviour {
 	void WakeUp(){
 		// Requires a parent holding a TweenPosition; the parent tween and the chase in Update both
 		// move the enemy.
-		GameObject Father = gameObject.transform.parent.gameObject;
-		Father.GetComponent<TweenPosition>().enabled = true;
+		transform.parent.GetComponent<TweenPosition>().enabled = true;
 		Invoke("BirdFlyNew" , 1.5f);
 
 		_SleepParticle.Stop();
-		TweenColor _tween = GetComponent<TweenColor>();
-		_tween.enabled = true;
+		GetComponent<TweenColor>().enabled = true;
 
 
         transform.FindChild("Wing").GetComponent<TweenRotation>().enabled = true;

@@ -47,8 +47,7 @@ public class EnemyAnimationOnGame : MonoBehaviour {
 
 	
 		_SleepParticle.Stop();
-		TweenColor _tween = GetComponent<TweenColor>();
-		_tween.enabled = true;
+		GetComponent<TweenColor>().enabled = true;
 
 		// On Level_01_1 the enemy shows the wake effects but never chases.
 		if (Application.loadedLevelName != "Level_01_1") {

@@ -204,17 +204,15 @@ public class GameOver_Handler : MonoBehaviour {
 
 
 	public void Button_PlayLastRecording() {
-		string _stringlevel = Application.loadedLevelName.ToString ();	
 		// Expects scene names like "Level_07"; the part after the first underscore is sent as the
 		// level.
-		Everyplay.SetMetadata ("Level", _stringlevel.Split ('_') [1]);
+		Everyplay.SetMetadata ("Level", Application.loadedLevelName.Split ('_') [1]);
 		Everyplay.SetMetadata ("Life", PlayerPrefs.GetInt ("Game_lifes").ToString ());
 		Everyplay.PlayLastRecording ();
 	}
 	public void Button_ShowShareModel() {
 
-		string _stringlevel = Application.loadedLevelName.ToString ();	
-		Everyplay.SetMetadata ("Level", _stringlevel.Split ('_') [1]);
+		Everyplay.SetMetadata ("Level", Application.loadedLevelName.Split ('_') [1]);
 		Everyplay.SetMetadata ("Life", PlayerPrefs.GetInt ("Game_lifes").ToString ());
 		Everyplay.ShowSharingModal ();
 	}

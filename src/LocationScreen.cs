@@ -18,9 +18,7 @@ public class LocationScreen : MonoBehaviour {
 		// children.
 		LevelScreenObj.transform.parent.gameObject.SetActive (true);
 		gameObject.SetActive (false);
-		int _int = int.Parse(_name);
-		
-		LevelScreenObj.GetComponent<LevelScreen> ().SetLevels (_int);
+		LevelScreenObj.GetComponent<LevelScreen> ().SetLevels (int.Parse(_name));
 	}
 	
 	public void GoBack() {

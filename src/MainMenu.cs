@@ -152,12 +152,10 @@ public class MainMenu : MonoBehaviour {
 		intentObject.Call<AndroidJavaObject> ("putExtra", intentClass.GetStatic<string> ("EXTRA_TEXT"), message);
 		
 		AndroidJavaClass uriClass = new AndroidJavaClass ("android.net.Uri");
-		AndroidJavaClass fileClass = new AndroidJavaClass("java.io.File");
 		AndroidJavaObject fileObject = new AndroidJavaObject ("java.io.File", path);
 		AndroidJavaObject uriObject = uriClass.CallStatic<AndroidJavaObject> ("fromFile", fileObject);
 
-        bool tt = fileObject.Call<bool>("exists");
-        if(tt)
+        if(fileObject.Call<bool>("exists"))
         {
             Debug.Log("File Existing.");
         }

@@ -70,7 +70,7 @@ public class ParallelScroll_BG_MENU : MonoBehaviour {
 		
 		// Integer division groups levels by fives as the locations do: levels 1-5 (and 0, never
 		// saved) give case 1, 6-10 give case 2 and so on up to 25.
-		switch(Mathf.RoundToInt( (PlayerPrefs.GetInt("maxUnlockedLevel") - 1) / 5 ) + 1) {
+		switch((PlayerPrefs.GetInt("maxUnlockedLevel") - 1) / 5 + 1) {
 		case 1:
 			// BGList must hold at least 15 textures, three per group in near, middle and far
 			// order.
