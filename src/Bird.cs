@@ -283,7 +283,7 @@ public class Bird : MonoBehaviour {
 			
 			case "FAT_POWER" :
 						Destroy(col.gameObject);
-						ScaleUpBird(transform.localScale , new Vector3(1.35f , 1.5f , 1.5f));
+						ScaleBird(transform.localScale , new Vector3(1.35f , 1.5f , 1.5f));
 						Invoke("ScaleDownBird" , 15f);
 						break;
 						
@@ -296,7 +296,7 @@ public class Bird : MonoBehaviour {
 			case "LightOff" :
 						Destroy(col.gameObject);
 						transform.FindChild("black").gameObject.SetActive(true);
-						Invoke("MagnetOff" , 7.5f);
+						Invoke("Disable_LightOff_Power" , 7.5f);
 						break;
 				
 			case "ReverseGravity" :
@@ -382,7 +382,7 @@ public class Bird : MonoBehaviour {
 		{
 			PowerUp_Handler.smallpower = true;
 			PlayerPrefs.SetInt("Game_smallPower_Count" , PlayerPrefs.GetInt("Game_smallPower_Count" , 1) - 1);
-			ScaleUpBird(transform.localScale , new Vector3(0.45f , 0.5f , 0.5f));
+			ScaleBird(transform.localScale , new Vector3(0.45f , 0.5f , 0.5f));
 			Invoke("ScaleDownBird" , 15f);
 			GetComponent<Rigidbody2D>().mass = 0.5f;
 			Game_Static_Handler.SpeedFactor = 2f;
@@ -393,7 +393,7 @@ public class Bird : MonoBehaviour {
 	/// Used for both growing and shrinking; sets heavy mass and half speed, which callers override
 	/// afterwards.
 	/// </summary>
-	void ScaleUpBird (Vector3 _from, Vector3 _to) {
+	void ScaleBird (Vector3 _from, Vector3 _to) {
 		_leafParticle.Play_FatPower_Particle(transform.position - new Vector3(0 , 0 , 1));
 		GetComponent<Rigidbody2D>().mass = 2f;
 		Game_Static_Handler.SpeedFactor = 0.5f;
@@ -405,7 +405,7 @@ public class Bird : MonoBehaviour {
 	
 	void ScaleDownBird () {
 		PowerUp_Handler.smallpower = false;
-		ScaleUpBird(transform.localScale , new Vector3(0.9f , 1f, 1));
+		ScaleBird(transform.localScale , new Vector3(0.9f , 1f, 1));
 		GetComponent<Rigidbody2D>().mass = 1f;
 		Game_Static_Handler.SpeedFactor = 1f;
 	}
@@ -414,7 +414,7 @@ public class Bird : MonoBehaviour {
 		Time.timeScale = 1f;
 	}
 	
-	void MagnetOff () {
+	void Disable_LightOff_Power () {
 		transform.FindChild("black").gameObject.SetActive(false);
 	}
 	

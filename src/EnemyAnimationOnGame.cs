@@ -10,7 +10,7 @@ public class EnemyAnimationOnGame : MonoBehaviour {
 	public GameObject target;
 	public bool IsWake;
 	public float Speed;
-	private float currSpeed;
+	private float baseSpeed;
 	public GameObject enimiPointer;
 	public TweenColor TC;
 
@@ -26,7 +26,7 @@ public class EnemyAnimationOnGame : MonoBehaviour {
 			target = GameObject.Find("Bird");
 		}
 		// Base speed kept so Update can return to it after the catch-up boost.
-		currSpeed = Speed;
+		baseSpeed = Speed;
 		// Pointer sits 1.31 units inside the left edge and stays at that x; only its y follows the
 		// enemy.
 		enimiPointer.transform.position = new Vector3(Edge+1.31f,gameObject.transform.position.y,enimiPointer.transform.position.z);
@@ -85,7 +85,7 @@ public class EnemyAnimationOnGame : MonoBehaviour {
 			if(target.transform.position.x - transform.position.x > 20){
 				Speed = 15;
 			}else{
-				Speed = currSpeed;
+				Speed = baseSpeed;
 			}
 		}
 		

@@ -53,13 +53,13 @@ public class LifePopUpScreen : MonoBehaviour {
 		string time = PlayerPrefs.GetString ("LIFE_UPDATE_TIME", System.DateTime.Now.ToString());
 		System.DateTime currTime = System.DateTime.Now;
 		
-		System.DateTime dtSample = System.DateTime.Parse (time);
+		System.DateTime nextLifeTime = System.DateTime.Parse (time);
 		// One life returns 5.05 minutes after LIFE_UPDATE_TIME; with no saved time the countdown
 		// starts from now.
-		dtSample = dtSample.AddMinutes (5.05f);
+		nextLifeTime = nextLifeTime.AddMinutes (5.05f);
 		
-		if (currTime < dtSample) {
-			System.TimeSpan ts = dtSample - currTime;
+		if (currTime < nextLifeTime) {
+			System.TimeSpan ts = nextLifeTime - currTime;
 			// TotalHours is cast to int so a gap of a day or more still shows as hours.
 			timeLabel.text = (((int) ts.TotalHours).ToString ("D2") +":"+ ts.Minutes.ToString("D2")+":"+ts.Seconds.ToString("D2"));
 		}else {

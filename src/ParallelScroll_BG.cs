@@ -9,9 +9,9 @@ public class ParallelScroll_BG : MonoBehaviour {
 	public Transform BG2 ;
 	public Transform BG3 ;
 	float counter;
-	private float BG1_Speed;
-	private float BG2_Speed;
-	private float BG3_Speed;
+	private float BG1_Offset;
+	private float BG2_Offset;
+	private float BG3_Offset;
 	public Texture2D BG1_Image;
 	public Texture2D BG2_Image;
 	public Texture2D BG3_Image;
@@ -25,9 +25,9 @@ public class ParallelScroll_BG : MonoBehaviour {
 		BG2.GetComponent<Renderer>().sharedMaterial.mainTexture = BG2_Image;
 		BG3.GetComponent<Renderer>().sharedMaterial.mainTexture = BG3_Image;
 		_camTransform = Camera.main.transform;
-		BG1_Speed = 0;
-		BG2_Speed = 0;
-		BG3_Speed = 0;
+		BG1_Offset = 0;
+		BG2_Offset = 0;
+		BG3_Offset = 0;
 		BG1.GetComponent<Renderer>().sharedMaterial.SetTextureOffset("_MainTex", Vector2.zero);
 		BG2.GetComponent<Renderer>().sharedMaterial.SetTextureOffset("_MainTex", Vector2.zero);
 		// The far layer starts a quarter of the texture shifted so its seams do not line up with
@@ -43,28 +43,28 @@ public class ParallelScroll_BG : MonoBehaviour {
 			
 			// Rates 0.04, 0.01 and 0.001 make the near layer move fastest and the far layer
 			// slowest.
-			BG1_Speed += Time.smoothDeltaTime * SpeedFactor * 0.04f;
+			BG1_Offset += Time.smoothDeltaTime * SpeedFactor * 0.04f;
 			
 			// Offset wraps at 1, one full texture width, keeping the value small for a repeating
 			// texture.
-			if (BG1_Speed > 1)
-				BG1_Speed = 0;
+			if (BG1_Offset > 1)
+				BG1_Offset = 0;
 			
-			BG1.GetComponent<Renderer>().sharedMaterial.SetTextureOffset("_MainTex", new Vector2( BG1_Speed, 0f));
+			BG1.GetComponent<Renderer>().sharedMaterial.SetTextureOffset("_MainTex", new Vector2( BG1_Offset, 0f));
 			
-			BG2_Speed += Time.smoothDeltaTime * SpeedFactor * 0.01f;
+			BG2_Offset += Time.smoothDeltaTime * SpeedFactor * 0.01f;
 			
-			if (BG2_Speed > 1)
-				BG2_Speed = 0;
+			if (BG2_Offset > 1)
+				BG2_Offset = 0;
 			
-			BG2.GetComponent<Renderer>().sharedMaterial.SetTextureOffset("_MainTex", new Vector2( BG2_Speed, 0f));
+			BG2.GetComponent<Renderer>().sharedMaterial.SetTextureOffset("_MainTex", new Vector2( BG2_Offset, 0f));
 			
-			BG3_Speed += Time.smoothDeltaTime * SpeedFactor * 0.001f;
+			BG3_Offset += Time.smoothDeltaTime * SpeedFactor * 0.001f;
 			
-			if (BG3_Speed > 1)
-				BG3_Speed = 0;
+			if (BG3_Offset > 1)
+				BG3_Offset = 0;
 			
-			BG3.GetComponent<Renderer>().sharedMaterial.SetTextureOffset("_MainTex", new Vector2( BG3_Speed, 0f));
+			BG3.GetComponent<Renderer>().sharedMaterial.SetTextureOffset("_MainTex", new Vector2( BG3_Offset, 0f));
 			
 			// Only y follows the camera; x stays at 0 because horizontal motion comes from the
 			// texture offsets.

@@ -7,9 +7,9 @@ public class ParallelScroll_BG_MENU : MonoBehaviour {
 	public Transform BG2 ;
 	public Transform BG3 ;
 	private float counter;
-	private float BG1_Speed;
-	private float BG2_Speed;
-	private float BG3_Speed;
+	private float BG1_Offset;
+	private float BG2_Offset;
+	private float BG3_Offset;
 	public Texture2D BG1_Image;
 	public Texture2D BG2_Image;
 	public Texture2D BG3_Image;
@@ -20,9 +20,9 @@ public class ParallelScroll_BG_MENU : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		BG1_Speed = 0;
-		BG2_Speed = 0;
-		BG3_Speed = 0;
+		BG1_Offset = 0;
+		BG2_Offset = 0;
+		BG3_Offset = 0;
 		
 		BG1.GetComponent<Renderer>().sharedMaterial.SetTextureOffset("_MainTex", Vector2.zero);
 		BG2.GetComponent<Renderer>().sharedMaterial.SetTextureOffset("_MainTex", Vector2.zero);
@@ -34,28 +34,28 @@ public class ParallelScroll_BG_MENU : MonoBehaviour {
 	void Update () {
 		
 		// Per-frame step not scaled by time, so scroll speed here depends on frame rate.
-		BG1_Speed += 0.0009f * speedFactor;
+		BG1_Offset += 0.0009f * speedFactor;
 		
-		if (BG1_Speed > 1)
-			BG1_Speed = 0;
+		if (BG1_Offset > 1)
+			BG1_Offset = 0;
 		
-		BG1.GetComponent<Renderer>().sharedMaterial.SetTextureOffset("_MainTex", new Vector2( BG1_Speed, 0f));
+		BG1.GetComponent<Renderer>().sharedMaterial.SetTextureOffset("_MainTex", new Vector2( BG1_Offset, 0f));
 		
 		// The negative factor makes this layer scroll the other way, so its wrap check is against
 		// -1.
-		BG2_Speed += 0.0009f * speedFactor * -0.45f;
+		BG2_Offset += 0.0009f * speedFactor * -0.45f;
 		
-		if (BG2_Speed < -1)
-			BG2_Speed = 0;
+		if (BG2_Offset < -1)
+			BG2_Offset = 0;
 		
-		BG2.GetComponent<Renderer>().sharedMaterial.SetTextureOffset("_MainTex", new Vector2( BG2_Speed, 0f));
+		BG2.GetComponent<Renderer>().sharedMaterial.SetTextureOffset("_MainTex", new Vector2( BG2_Offset, 0f));
 		
-		BG3_Speed += 0.0009f * speedFactor * 0.025f;
+		BG3_Offset += 0.0009f * speedFactor * 0.025f;
 		
-		if (BG3_Speed > 1)
-			BG3_Speed = 0;
+		if (BG3_Offset > 1)
+			BG3_Offset = 0;
 		
-		BG3.GetComponent<Renderer>().sharedMaterial.SetTextureOffset("_MainTex", new Vector2( BG3_Speed, 0f));
+		BG3.GetComponent<Renderer>().sharedMaterial.SetTextureOffset("_MainTex", new Vector2( BG3_Offset, 0f));
 		
 	}
 	
