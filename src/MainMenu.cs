@@ -33,7 +33,7 @@ public class MainMenu : MonoBehaviour {
 	
 	void Start() {
 		Application.targetFrameRate = 60;
-		PlayerPrefs.SetInt ("maxLevel", 25);
+		PlayerPrefs.SetInt ("maxLevel", Game_Static_Handler.maxLevelCount);
 		PlayerPrefs.SetInt ("CheckPointRetrive", 0);
 		// With no lives the menu swaps straight to the life popup.
 		if (Game_Static_Handler.LifeCount <= 0) {
