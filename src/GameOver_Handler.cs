@@ -14,7 +14,7 @@ public class GameOver_Handler : MonoBehaviour {
 	
 	void Start() {
 		// Registers with the bird; requires a scene object named "Bird" holding a Bird component.
-		GameObject.Find ("Bird").GetComponent<Bird> ()._gameoverHandler = gameObject.GetComponent<GameOver_Handler> ();
+		GameObject.Find ("Bird").GetComponent<Bird> ()._gameoverHandler = this;
 	}
 	
 	public void Enable_GameOver_Screen(bool _isWin) {
