@@ -1,4 +1,4 @@
-// Stand-in for Unity's math types: Vector2, Vector3, Color, Rect and Mathf, with the members the
+// Stand-in for Unity's math types: Vector2, Vector3, Color and Rect, with the members the
 // game's scripts call.
 using System;
 
@@ -90,10 +90,5 @@ namespace UnityEngine
 			this.width = width;
 			this.height = height;
 		}
-	}
-
-	public static class Mathf
-	{
-		public static int RoundToInt(float f) => (int)Math.Round(f);
 	}
 }
